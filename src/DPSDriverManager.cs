@@ -9,6 +9,14 @@ namespace DPSApp2
     {
         private static readonly DPSDriverManager instance = new DPSDriverManager();
 
+        // Same numbers as the OutputType setting.
+        public enum DeviceOutputTypes
+        {
+            kOutputHeadphones = 0,
+            kOutputInternal = 1,
+            kOutputExternal = 2
+        }
+
 		public event ChangedEventHandler NewProfileLoaded;
 		protected virtual void OnNewProfileLoaded(EventArgs e)
 		{
@@ -221,6 +229,7 @@ namespace DPSApp2
             int retVal = DPSDriverLib_DPSLoadPresetBuf(buffer, buffer.Length);
 
             Instance.DPSSetStereoWidenEnabled(false);
+            OnNewProfileLoaded(EventArgs.Empty);
             return retVal;
         }
 

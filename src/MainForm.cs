@@ -261,7 +261,7 @@ namespace DPSApp2
           break;
         
         case UrlCommands.CustomUrlCommand.kUrlCmdAuth:
-          Console.WriteLine("Auth token received: %@", fAuthToken);
+          Console.WriteLine("Auth token received: {0}", fAuthToken);
           break;
 
         case UrlCommands.CustomUrlCommand.kUrlCmdSysSettings:
@@ -370,7 +370,7 @@ namespace DPSApp2
       fProfilesPage.MouseDown += new MouseEventHandler(this.OnMouseDown);
       fProfilesPage.MouseMove += new MouseEventHandler(this.OnMouseMove);
       fProfilesPage.MouseUp   += new MouseEventHandler(this.OnMouseUp);
-      fProfilesPage.ProfileAdded += new ProfileAddedEventHandler(fSettingsPage.OnProfileAdded);
+      fProfilesPage.ProfileAdded += new ProfilesPage.ProfileAddedEventHandler(fSettingsPage.OnProfileAdded);
       fBackgroundImg.Controls.Add(fProfilesPage);
 
       // And one for the About Page too ...       

@@ -126,7 +126,7 @@ namespace DPSApp2
 
             // If the tag matches none of the three constants, the message shows an empty type.
             string outputTypeStr = "";
-            switch (args.OutputType)
+            switch ((Properties.Settings.OutputTypes)args.OutputType)
             {
                 case Properties.Settings.OutputTypes.kOutputTypeHeadphones:
                     outputTypeStr = "headphone";

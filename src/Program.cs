@@ -7,7 +7,6 @@ using System.Net;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
-using DPSApp;
 using DPSApp2;
 using DPSAuthentication;
 
@@ -68,7 +67,7 @@ namespace DPSApp2
             DPSDriverManager.Instance.Create();
 
             // Configure the drivers here to make sure the driver is always enabled.
-            var outputTypeWork = Properties.Settings.Default.OutputType == Properties.Settings.OutputTypes.kOutputTypeHeadphones
+            var outputTypeWork = Properties.Settings.Default.OutputType == (int)Properties.Settings.OutputTypes.kOutputTypeHeadphones
                 ? Properties.Settings.OutputTypes.kOutputTypeHeadphones
                 : Properties.Settings.OutputTypes.kOutputTypeNotHeadphones;
             var outputTypeIsHeadphone = (outputTypeWork == Properties.Settings.OutputTypes.kOutputTypeHeadphones);

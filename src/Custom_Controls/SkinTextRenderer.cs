@@ -10,6 +10,8 @@ namespace DPSApp2.Custom_Controls
     public ToolStripMenuItem RemovedMenuItem { get; set; }
   }
 
+  delegate void RemovedEventHandler(object sender, RemoveEventArgs e);
+
   /// <summary>
   /// Button that drops down a ContextMenuStrip as its list. Items are keyed by caption. When an
   /// item has an image, a mouse-up in its rightmost square raises SelectionRemoved instead of
