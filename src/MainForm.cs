@@ -858,8 +858,9 @@ namespace DPSApp2
     protected override void Dispose(bool disposing)
     {
       // Window state is saved before the components are disposed, while the form's properties can
-      // still be read.
-      CleanupAppOnExit();
+      // still be read. Mono's Application.Exit disposes a closed form a second time: nothing is left to save then.
+      if (!IsDisposed)
+        CleanupAppOnExit();
       if (disposing && (components != null))
       {
         components.Dispose();
