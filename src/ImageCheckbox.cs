@@ -11,6 +11,14 @@ namespace DPSApp2
         public Image CheckedImage { get; set; }
         public Image UncheckedImage { get; set; }
 
+        // Set through CheckState, which raises CheckStateChanged on Mono too (its Checked setter
+        // raises only CheckedChanged); the page listens to CheckStateChanged.
+        public new bool Checked
+        {
+            get { return base.Checked; }
+            set { CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             ButtonRenderer.DrawParentBackground(e.Graphics, ClientRectangle, this);

@@ -40,9 +40,11 @@ namespace DPSApp2
             if (word.Length == 0)
                 return CustomUrlCommand.kUrlCmdEmpty;
 
-            CustomUrlCommand cmd;
-            if (Char.IsLetter(word[0]) && Enum.TryParse("kUrlCmd" + word, true, out cmd))
-                return cmd;
+            foreach (CustomUrlCommand cmd in Enum.GetValues(typeof(CustomUrlCommand)))
+            {
+                if (String.Equals(cmd.ToString(), "kUrlCmd" + word, StringComparison.OrdinalIgnoreCase))
+                    return cmd;
+            }
             return CustomUrlCommand.kUrlCmdNone;
         }
 

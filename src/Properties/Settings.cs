@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 
 namespace DPSApp2.Properties
 {
@@ -22,6 +23,17 @@ namespace DPSApp2.Properties
             kMovies = 1,
 
             kContentTypeMusic = kMusic
+        }
+
+        // Mono's data binding follows a value only through a <name>Changed event, not PropertyChanged;
+        // the visualizer is bound to VisualizerEnabled.
+        public event EventHandler VisualizerEnabledChanged;
+
+        protected override void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            base.OnPropertyChanged(sender, e);
+            if (e.PropertyName == "VisualizerEnabled" && VisualizerEnabledChanged != null)
+                VisualizerEnabledChanged(this, EventArgs.Empty);
         }
 
         // Name of the setting that holds the stereo and hear choices of the current output and content.
