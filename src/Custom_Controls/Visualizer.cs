@@ -122,7 +122,7 @@ namespace DPSApp2.Custom_Controls
 
         if (InvokeRequired)
         {
-          this.Invoke(new MethodInvoker(() => { this.Refresh(); }));
+          this.BeginInvoke(new MethodInvoker(() => { this.Refresh(); }));
         }
         else
           this.Refresh();
