@@ -12,6 +12,7 @@ namespace IntelliSpeech.Tests
         public void ActivateShowsTheServersRefusalAndStoresNothing()
         {
             TestApp.ResetSettings();
+            DpsSqlDb.Instance.SaveCredentials("", "");
             using (new LicenceServer())
             using (MainForm form = TestApp.Start())
             {

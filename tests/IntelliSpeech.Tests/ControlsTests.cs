@@ -94,19 +94,8 @@ namespace IntelliSpeech.Tests
             TestApp.ResetSettings();
             using (MainForm form = TestApp.Start())
             {
-                int loaded = 0;
-                ChangedEventHandler counter = (s, e) => loaded++;
-                DPSDriverManager.Instance.NewProfileLoaded += counter;
-                try
-                {
-                    TestApp.Field<ToolStripMenuItem>(form, "fTrayHeadphones").PerformClick();
-                }
-                finally
-                {
-                    DPSDriverManager.Instance.NewProfileLoaded -= counter;
-                }
+                Assert.Equal(1, TestApp.ProfileLoads(() => TestApp.Field<ToolStripMenuItem>(form, "fTrayHeadphones").PerformClick()));
                 Assert.Equal((int)Settings.OutputTypes.kHeadphones, Settings.Default.OutputType);
-                Assert.Equal(1, loaded);
 
                 SettingsPage settingsPage = TestApp.Field<SettingsPage>(form, "fSettingsPage");
                 Assert.Equal(TestApp.Field<Label>(settingsPage, "fHeadphoneLabel").Top - 14,
@@ -120,22 +109,11 @@ namespace IntelliSpeech.Tests
         public void MoviesFromUrlCommandLoadsTheMoviesPreset()
         {
             TestApp.ResetSettings();
-            int loaded = 0;
-            ChangedEventHandler counter = (s, e) => loaded++;
             using (MainForm form = TestApp.Start())
             {
-                DPSDriverManager.Instance.NewProfileLoaded += counter;
-                try
-                {
-                    TestApp.Call(form, "ProcessUrlCmd", UrlCommands.CustomUrlCommand.kUrlCmdMovies);
-                }
-                finally
-                {
-                    DPSDriverManager.Instance.NewProfileLoaded -= counter;
-                }
+                Assert.Equal(1, TestApp.ProfileLoads(() => TestApp.Call(form, "ProcessUrlCmd", UrlCommands.CustomUrlCommand.kUrlCmdMovies)));
                 Assert.Equal((int)Settings.ContentTypes.kMovies, Settings.Default.ContentType);
                 Assert.True(form.ControlsPage.fMoviesRadio.Checked);
-                Assert.Equal(1, loaded);
                 Assert.EndsWith("MOVIES", TestApp.Field<Control>(TestApp.Field<HomePage>(form, "fHomePage"), "fProfileLabel").Text);
             }
         }

@@ -19,23 +19,10 @@ namespace IntelliSpeech.Tests
             using (MainForm form = TestApp.Start())
             {
                 SettingsPage page = TestApp.Field<SettingsPage>(form, "fSettingsPage");
-                int loaded = 0;
-                ChangedEventHandler counter = (s, e) => loaded++;
-                DPSDriverManager.Instance.NewProfileLoaded += counter;
-                try
-                {
-                    TestApp.Choose(TestApp.Field<object>(page, "fHeadphoneProfileCombo"), "Sonora H100");
-                    Assert.Equal("Sonora H100", Settings.Default.HeadphoneProfile);
-                    Assert.Equal(0, loaded);
-
-                    TestApp.Choose(TestApp.Field<object>(page, "fExternalProfileCombo"), "Sonora S2");
-                    Assert.Equal("Sonora S2", Settings.Default.ExternalProfile);
-                    Assert.Equal(1, loaded);
-                }
-                finally
-                {
-                    DPSDriverManager.Instance.NewProfileLoaded -= counter;
-                }
+                Assert.Equal(0, TestApp.ProfileLoads(() => TestApp.Choose(TestApp.Field<object>(page, "fHeadphoneProfileCombo"), "Sonora H100")));
+                Assert.Equal("Sonora H100", Settings.Default.HeadphoneProfile);
+                Assert.Equal(1, TestApp.ProfileLoads(() => TestApp.Choose(TestApp.Field<object>(page, "fExternalProfileCombo"), "Sonora S2")));
+                Assert.Equal("Sonora S2", Settings.Default.ExternalProfile);
 
                 TestApp.Choose(TestApp.Field<object>(page, "fExternalOutputCombo"), "Headphones (USB Audio)");
                 Assert.Equal("Headphones (USB Audio)", Settings.Default.ExternalAudioOut);

@@ -78,6 +78,23 @@ namespace IntelliSpeech.Tests
             Call(dropDown, "MenuItemMouseUp", item, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
         }
 
+        // How many times the action makes the driver manager announce a newly loaded profile.
+        public static int ProfileLoads(Action action)
+        {
+            int loaded = 0;
+            ChangedEventHandler counter = (s, e) => loaded++;
+            DPSDriverManager.Instance.NewProfileLoaded += counter;
+            try
+            {
+                action();
+            }
+            finally
+            {
+                DPSDriverManager.Instance.NewProfileLoaded -= counter;
+            }
+            return loaded;
+        }
+
         // Runs the action, answering each message box it shows with OK; returns their texts.
         public static List<string> AnswerDialogs(Action action)
         {
