@@ -18,7 +18,7 @@ namespace DPSApp2
             CustomLabel productLabel = new CustomLabel { Text = Application.ProductName };
             productLabel.SetBounds(17, 20, 340, 30);
             productLabel.Font = new Font(productLabel.Font.FontFamily, 14F);
-            CustomLabel versionLabel = new CustomLabel { Text = "Version " + Application.ProductVersion };
+            CustomLabel versionLabel = new CustomLabel { Text = "Version " + GetType().Assembly.GetName().Version };
             versionLabel.SetBounds(17, 55, 340, 20);
             Controls.Add(productLabel);
             Controls.Add(versionLabel);
