@@ -23,7 +23,6 @@ namespace AppLimit.NetSparkle
         public string Version { get; set; }
         public string Title { get; set; }
         public string DownloadLink { get; set; }
-        public string ReleaseNotesLink { get; set; }
     }
 
     public class Sparkle
@@ -32,8 +31,6 @@ namespace AppLimit.NetSparkle
         private const int TimeoutMs = 5000;
 
         private readonly string appcastUrl;
-        private readonly object sync = new object();
-        private NetSparkleAppCastItem lastCheckItem; // result of the latest check (null: none)
 
         public Sparkle(string appcastUrl)
         {
@@ -78,10 +75,8 @@ namespace AppLimit.NetSparkle
             }
             catch (Exception)
             {
-                item = null;
-                newest = null;
+                return false;
             }
-            lock (sync) lastCheckItem = item;
             if (item == null) return false;
 
             Version installed = ParseVersion(config != null ? config.InstalledVersion : null);
@@ -138,15 +133,7 @@ namespace AppLimit.NetSparkle
                 download.SetBounds(later.Left - 87, 110, 75, 26);
                 download.Click += (s, e) =>
                 {
-                    try
-                    {
-                        if (!string.IsNullOrEmpty(currentItem.DownloadLink))
-                            Process.Start(currentItem.DownloadLink);
-                    }
-                    catch (Exception ex)
-                    {
-                        MessageBox.Show(form, "Could not open the download link:\r\n" + ex.Message, "Software Update");
-                    }
+                    Process.Start(currentItem.DownloadLink);
                     form.Close();
                 };
                 form.Controls.Add(download);
@@ -174,9 +161,6 @@ namespace AppLimit.NetSparkle
             using (Stream stream = response.GetResponseStream())
                 doc.Load(stream);
 
-            XmlNamespaceManager ns = new XmlNamespaceManager(doc.NameTable);
-            ns.AddNamespace("sparkle", SparkleNs);
-
             NetSparkleAppCastItem best = null;
             newest = null;
             foreach (XmlNode node in doc.SelectNodes("/rss/channel/item"))
@@ -188,13 +172,11 @@ namespace AppLimit.NetSparkle
                 if (version == null || (newest != null && version <= newest)) continue;
 
                 XmlNode title = node.SelectSingleNode("title");
-                XmlNode notes = node.SelectSingleNode("sparkle:releaseNotesLink", ns);
                 best = new NetSparkleAppCastItem
                 {
                     Version = versionText.Trim(),
                     Title = title != null ? title.InnerText.Trim() : null,
-                    DownloadLink = enclosure.GetAttribute("url"),
-                    ReleaseNotesLink = notes != null ? notes.InnerText.Trim() : null
+                    DownloadLink = enclosure.GetAttribute("url")
                 };
                 newest = version;
             }
