@@ -169,7 +169,7 @@ namespace DPSApp2
             if (UrlCommands.CustomUrlCommand.kUrlCmdNone == customCmdId)
                 customCmdId = UrlCommands.CustomUrlCommand.kUrlCmdShowIcon;
 
-            // either not our first instance of the application or a url command, either way, broadcast the request
+            // either not our first instance of the application or a url command, either way, pass the request on
             if (UrlCommands.CustomUrlCommand.kUrlCmdAuth == customCmdId)
             {
                 // cbData counts bytes in the default ANSI code page plus one for the terminating
@@ -180,9 +180,10 @@ namespace DPSApp2
                 cd.dwData = (IntPtr)100;
                 cd.lpData = authToken;
                 cd.cbData = cnt + 1;
-                // SendMessage waits until every window has handled the message, so the marshaled
-                // string stays valid for the whole call.
-                NativeMethods.SendMessage((IntPtr)NativeMethods.HWND_BROADCAST, NativeMethods.WM_COPYDATA, new IntPtr((int)customCmdId), ref cd);
+                // The token goes to the running instance's main window alone, found by its title;
+                // SendMessage waits until it has handled the message, so the marshaled string stays
+                // valid for the whole call.
+                NativeMethods.SendMessage(NativeMethods.FindWindow(null, "IntelliSpeech"), NativeMethods.WM_COPYDATA, new IntPtr((int)customCmdId), ref cd);
             }
             else
             {
@@ -244,5 +245,9 @@ namespace DPSApp2
         // Declares the Win32 function as written in User32.dll for C#.
         [DllImport("user32")]
         public static extern int RegisterWindowMessage(string message);
+
+        // Finds a top-level window by class name and title (null matches any); zero when none has them.
+        [DllImport("user32")]
+        public static extern IntPtr FindWindow(string className, string windowName);
     }
 }
