@@ -122,7 +122,15 @@ namespace DPSApp2.Custom_Controls
 
         if (InvokeRequired)
         {
-          this.BeginInvoke(new MethodInvoker(() => { this.Refresh(); }));
+          // The control may be disposed on the UI thread while this runs: BeginInvoke then throws,
+          // and with no window left the repaint is dropped.
+          try
+          {
+            this.BeginInvoke(new MethodInvoker(() => { this.Refresh(); }));
+          }
+          catch (InvalidOperationException)
+          {
+          }
         }
         else
           this.Refresh();

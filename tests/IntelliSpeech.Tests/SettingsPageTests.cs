@@ -77,6 +77,20 @@ namespace IntelliSpeech.Tests
         }
 
         [Fact]
+        public void VisualizerPollThatOutlivesTheWindowDropsItsRepaint()
+        {
+            TestApp.ResetSettings();
+            VisualizerControl visualizer;
+            using (MainForm form = TestApp.Start())
+            {
+                visualizer = TestApp.Field<VisualizerControl>(TestApp.Field<HomePage>(form, "fHomePage"), "fVisualizer");
+                Assert.True(visualizer.EnableVisualizer);
+            }
+            // A timer poll already under way when the window went; the analyser is still on.
+            System.Threading.Tasks.Task.Run(() => TestApp.Call(visualizer, "GetRtaVals", (object)null)).Wait();
+        }
+
+        [Fact]
         public void SystemAudioSettingsOpensTheSoundPanel()
         {
             string windir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
