@@ -194,10 +194,11 @@ namespace DPSApp2
           DPSDriverManager.Instance.RestoreDrivers();
         }
       }
-      else if (iMsg == WM_ENDSESSION)
+      else if (iMsg == WM_ENDSESSION && m.WParam != IntPtr.Zero)
       {
         // On logoff or shutdown, drivers are restored before the manager is destroyed. The window
-        // state is then saved while the form still reflects its current state.
+        // state is then saved while the form still reflects its current state. A WParam of zero
+        // means the end of the session was cancelled: the app goes on as it is.
         DPSDriverManager.Instance.RestoreDrivers();
         DPSDriverManager.Instance.Destroy();
         this.CleanupAppOnExit();       

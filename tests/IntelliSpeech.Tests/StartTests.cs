@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -47,6 +48,24 @@ namespace IntelliSpeech.Tests
                 Assert.Equal(Color.Teal.ToArgb(), form.BackColor.ToArgb());
                 Assert.False(TestApp.Field<bool>(form, "fFirstRun"));
             }
+        }
+
+        [Fact]
+        public void EndOfSessionSavesTheWindowStateOnlyWhenTheSessionEnds()
+        {
+            TestApp.ResetSettings();
+            using (MainForm form = TestApp.Start())
+            {
+                TestApp.Field<Button>(form, "fCloseButton").PerformClick();
+                // Logoff cancelled by another program: WM_ENDSESSION with WParam false.
+                TestApp.Call(form, "WndProc", Message.Create(form.Handle, 0x0016, IntPtr.Zero, IntPtr.Zero));
+                Assert.Equal((int)MainForm.AppStates.kAppStateOpen, Settings.Default.SavedWinState);
+
+                TestApp.Call(form, "WndProc", Message.Create(form.Handle, 0x0016, (IntPtr)1, IntPtr.Zero));
+                Assert.Equal((int)MainForm.AppStates.kAppStateHidden, Settings.Default.SavedWinState);
+            }
+            // The session that ended destroyed the driver; the tests after this one need it.
+            DPSDriverManager.Instance.Create();
         }
 
         [Fact]
