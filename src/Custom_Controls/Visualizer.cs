@@ -85,7 +85,9 @@ namespace DPSApp2.Custom_Controls
         if (value)
         {
           DPSDriverManager.DPSDriverLib_SetRtaEnabled(true);
-          fMetersTimer = new System.Threading.Timer(GetRtaVals, null, 0, fMetersPeriod);
+          // Set true again (the setting's binding pushes its value too), the running timer goes on.
+          if (fMetersTimer == null)
+            fMetersTimer = new System.Threading.Timer(GetRtaVals, null, 0, fMetersPeriod);
         }
         else
         {

@@ -60,6 +60,8 @@ namespace IntelliSpeech.Tests
                 HomePage home = TestApp.Field<HomePage>(form, "fHomePage");
                 VisualizerControl visualizer = TestApp.Field<VisualizerControl>(home, "fVisualizer");
                 Assert.True(visualizer.EnableVisualizer);
+                System.Threading.Timer timer = TestApp.Field<System.Threading.Timer>(visualizer, "fMetersTimer");
+                visualizer.EnableVisualizer = true;
 
                 TestApp.Field<CheckBox>(page, "fToolTipCheck").Checked = false;
                 Assert.False(Settings.Default.ToolTipsEnabled);
@@ -68,6 +70,7 @@ namespace IntelliSpeech.Tests
                 TestApp.Field<CheckBox>(page, "fVisualizerCheck").Checked = false;
                 Assert.False(visualizer.EnableVisualizer);
                 Assert.Null(TestApp.Field<object>(visualizer, "fMetersTimer"));
+                Assert.Throws<ObjectDisposedException>(() => timer.Change(0, 50));
                 TestApp.Field<CheckBox>(page, "fVisualizerCheck").Checked = true;
                 Assert.NotNull(TestApp.Field<object>(visualizer, "fMetersTimer"));
 
