@@ -123,7 +123,8 @@ namespace DPSApp2
             }
 
             // mutex is created here rather than a class member variable to avoid it getting corrupted by system sleep.
-            appMutex = new Mutex(true, "com.LorsarenAcoustics.DPS2");
+            // It is created unowned: WaitOne below takes it once, and the one ReleaseMutex frees it.
+            appMutex = new Mutex(false, "com.LorsarenAcoustics.DPS2");
             // A zero timeout never blocks; false means another instance holds the mutex, so this
             // process forwards its command instead.
             if (appMutex != null && appMutex.WaitOne(TimeSpan.Zero, true))
