@@ -15,8 +15,8 @@ namespace DPSApp2
 
             try
             {
-                // If the skin can't be read, the default font and colours stay and fTextBrush
-                // stays null.
+                // If the skin can't be read, the default font and colours stay, and the text is
+                // drawn in the ForeColor the button has then.
                 this.Font = SkinManager.Instance.SkinFonts.RadioFont;
                 this.BackColor = SkinManager.Instance.SkinFonts.RadioBgColor;
                 this.ForeColor = SkinManager.Instance.SkinFonts.RadioFgColor;
@@ -26,7 +26,7 @@ namespace DPSApp2
             }
             catch (Exception)
             {
-                
+                fTextBrush = new SolidBrush( this.ForeColor );
             }
         }
 
