@@ -84,6 +84,8 @@ namespace DPSApp2
 
                 // The text is centred using the measured size, not the StringFormat alignment.
                 e.Graphics.DrawString(this.Text, this.Font, textBrush, (this.ClientSize.Width - stringSize.Width) / 2, (this.ClientSize.Height - stringSize.Height) / 2);
+                textBrush.Dispose();
+                strFormat.Dispose();
             }
         }
 

@@ -66,6 +66,7 @@ namespace DPSApp2
             SizeF stringSize = e.Graphics.MeasureString( this.Text, this.Font, 200, strFormat);
             
             e.Graphics.DrawString( this.Text, this.Font, fTextBrush, textRect, strFormat );
+            strFormat.Dispose();
         }
     }
 }

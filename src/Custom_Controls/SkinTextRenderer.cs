@@ -341,6 +341,7 @@ namespace DPSApp2.Custom_Controls
       // Text starts 4 px from the left. The vertical offset comes from the measured height: a 22
       // px item with 15 px text gives y = 3.5.
       e.Graphics.DrawString(item.Text, fTextFont, brsh, rc.X + 4, (rc.Height - s.Height) / 2 + rc.Y);
+      format.Dispose();
     }
 
   }
