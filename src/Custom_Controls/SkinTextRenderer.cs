@@ -266,6 +266,18 @@ namespace DPSApp2.Custom_Controls
       
     }
 
+    // The menu and the info form are this button's own windows.
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing)
+      {
+        fMenu.Dispose();
+        if (fProfileInfo != null)
+          fProfileInfo.Dispose();
+      }
+      base.Dispose(disposing);
+    }
+
   }
 
   /// <summary>
