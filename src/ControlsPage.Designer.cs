@@ -17,6 +17,9 @@ namespace DPSApp2
             {
                 components.Dispose();
             }
+            // The tooltip is not in components.
+            if (disposing)
+                fControlsToolTip.Dispose();
             base.Dispose(disposing);
         }
 

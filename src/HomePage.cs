@@ -30,6 +30,13 @@ namespace DPSApp2
             fHomeToolTip.SetToolTip(fVisualizer, DpsToolTips.TTipVisualizer);
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                fHomeToolTip.Dispose();
+            base.Dispose(disposing);
+        }
+
         public void OnNewProfileLoaded(object sender, EventArgs e)
         {
             ShowCurrentProfile();

@@ -837,6 +837,9 @@ namespace DPSApp2
 					{
 						components.Dispose();
 					}
+					// The tooltip is not in components.
+					if (disposing)
+						fSettingsToolTip.Dispose();
 					base.Dispose(disposing);
 				}
 
