@@ -446,7 +446,8 @@ namespace DPSApp2
 
             // since these moved the form would leave garbage where they used to be since 
             // they are placed on an ancestor
-            parent.Refresh();
+            if (parent != null)
+                parent.Refresh();
         }
 
         /// <summary>
@@ -829,6 +830,7 @@ namespace DPSApp2
             pp.StartInfo.FileName = Environment.GetEnvironmentVariable("windir") + @"\system32\control.exe";
             pp.StartInfo.Arguments = "/name Microsoft.Sound";
             pp.Start();
+            pp.Dispose();
         }
 
 				protected override void Dispose(bool disposing)
