@@ -8,8 +8,8 @@ namespace DPSApp2
     public partial class ControlsPage : UserControl
     {
         /// <summary>
-        /// Set while OnOutputSwitched runs, so that forcing Hear off for speakers does not
-        /// overwrite the saved Hear choice through OnHearSwitched.
+        /// Set while OnOutputSwitched runs, and while OnLoad turns Hear off, so that forcing Hear
+        /// off does not overwrite the saved Hear choice through OnHearSwitched.
         /// </summary>
         private bool fIsSettingOutput = false;
         /// <summary>
@@ -173,7 +173,9 @@ namespace DPSApp2
         {
             DPSDriverManager.Instance.DPSSetHeadphoneHearEnabled(false);
 
+            fIsSettingOutput = true;
             fHearOnRadio.Checked = false;
+            fIsSettingOutput = false;
             fHearGroup.Hide();
             fHearLabel.Hide();
         }
