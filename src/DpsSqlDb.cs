@@ -237,8 +237,9 @@ namespace DPSApp2
                 if (results.Read())
                 {
                     authToken = (string)results["authToken"];
-                    results.Dispose();
                 }
+                results.Dispose();
+                cmdLogin.Dispose();
                 fDbConnection.Close();
             }
             catch (SQLiteException sqlEx) { Trace.WriteLine(sqlEx.Message); }
