@@ -90,7 +90,11 @@ namespace IntelliSpeech.Tests
                 Assert.True(visualizer.EnableVisualizer);
             }
             // A timer poll already under way when the window went; the analyser is still on.
-            System.Threading.Tasks.Task.Run(() => TestApp.Call(visualizer, "GetRtaVals", (object)null)).Wait();
+            Exception thrown = null;
+            Thread poll = new Thread(() => thrown = Record.Exception(() => TestApp.Call(visualizer, "GetRtaVals", (object)null)));
+            poll.Start();
+            poll.Join();
+            Assert.Null(thrown);
         }
 
         [Fact]
