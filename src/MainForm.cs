@@ -795,7 +795,7 @@ namespace DPSApp2
       fControlsPage.fBuiltinRadio.Checked = true;
     }
 
-    private void fTrayExteranl_Click(object sender, System.EventArgs e)
+    private void fTrayExternal_Click(object sender, System.EventArgs e)
     {
       fControlsPage.fExternalRadio.Checked = true;
     }
@@ -810,7 +810,7 @@ namespace DPSApp2
       Close();
     }
 
-    private void fDpsNotifyMenu_DoubleClick(object sender, MouseEventArgs e)
+    private void fDpsNotifyIcon_MouseDoubleClick(object sender, MouseEventArgs e)
     {
     }
 
@@ -1035,7 +1035,7 @@ namespace DPSApp2
       resources.ApplyResources(this.fDpsNotifyIcon, "fDpsNotifyIcon");
       this.fDpsNotifyIcon.BalloonTipClicked += new System.EventHandler(this.fDpsNotifyIcon_BalloonTipClicked);
       this.fDpsNotifyIcon.MouseClick += new System.Windows.Forms.MouseEventHandler(this.fDpsNotifyIcon_MouseClick);
-      this.fDpsNotifyIcon.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.fDpsNotifyMenu_DoubleClick);
+      this.fDpsNotifyIcon.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.fDpsNotifyIcon_MouseDoubleClick);
       // 
       // fDpsNotifyMenu
       // 
@@ -1120,7 +1120,7 @@ namespace DPSApp2
       // 
       this.fTrayExternal.Name = "fTrayExternal";
       resources.ApplyResources(this.fTrayExternal, "fTrayExternal");
-      this.fTrayExternal.Click += new System.EventHandler(this.fTrayExteranl_Click);
+      this.fTrayExternal.Click += new System.EventHandler(this.fTrayExternal_Click);
       // 
       // toolStripSeparator4
       // 
