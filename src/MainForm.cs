@@ -46,7 +46,7 @@ namespace DPSApp2
     // Command for custom url scheme using dps2:// format 
     public UrlCommands.CustomUrlCommand fUrlCmd;
 
-    // Authenitcation token for com. handoff from website.
+    // Authentication token for com. handoff from website.
     public String fAuthToken = "";
 
     // Main form tool tips
@@ -93,7 +93,7 @@ namespace DPSApp2
       this.ShowInTaskbar = true;
 
       // Setup for first run
-      if ( ((int)Properties.Settings.Default.OutputType) == -1 )
+      if ( Properties.Settings.Default.OutputType == -1 )
       {
         Properties.Settings.Default.OutputType = (int)DPSDriverManager.DeviceOutputTypes.kOutputExternal;
         Properties.Settings.Default.DpsIsOn = true;
@@ -181,8 +181,8 @@ namespace DPSApp2
           // handle console connected notification
           // http://msdn.microsoft.com/en-us/library/aa383838%28VS.85%29.aspx
           //
-          bool dpsOn = (((int)Properties.Settings.Default.OutputType) != 0);
-          DPSDriverManager.Instance.ConfigureDrivers(dpsOn && Properties.Settings.Default.AdjustVolumeOnStartup);
+          bool outputIsNotHeadphones = (Properties.Settings.Default.OutputType != (int)Properties.Settings.OutputTypes.kOutputTypeHeadphones);
+          DPSDriverManager.Instance.ConfigureDrivers(outputIsNotHeadphones && Properties.Settings.Default.AdjustVolumeOnStartup);
           fSettingsPage.InitDpsSettings();
         }
         else if (sessionNotification == WTS_CONSOLE_DISCONNECT)
@@ -543,9 +543,9 @@ namespace DPSApp2
       // Until fAllowShow is set, the form's visibility follows the saved window state rather than
       // the requested value. A saved "hidden" state keeps the window off screen at startup, even
       // though Application.Run asks to show it.
-      bool showOnMiz = !(((int)AppStates.kAppStateHidden) == Properties.Settings.Default.SavedWinState);
+      bool savedStateShown = !(((int)AppStates.kAppStateHidden) == Properties.Settings.Default.SavedWinState);
       // After OnLoad or ShowMainWin sets fAllowShow, Show and Hide requests pass straight through.
-      base.SetVisibleCore(fAllowShow ? value : showOnMiz);
+      base.SetVisibleCore(fAllowShow ? value : savedStateShown);
     }
 
     // Mouse Down ...
