@@ -16,13 +16,13 @@ namespace DPSApp2
         /// True only during the constructor. Setting Checked below raises the change handlers, and
         /// OnDpsSwitched uses this flag to skip the NotActivated message at startup.
         /// </summary>
-        private bool fInOnLoad = false;
+        private bool fIsInConstructor = false;
 
         public ControlsPage()
         {
             InitializeComponent();
 
-            fInOnLoad = true;
+            fIsInConstructor = true;
 
             fBButton.CheckedImage = SkinManager.Instance.BButtonOn;
             fBButton.UncheckedImage = SkinManager.Instance.BButtonOff;
@@ -166,7 +166,7 @@ namespace DPSApp2
             // Trial period
             BetaTrialMgr.fTrialTimer.Elapsed += new ElapsedEventHandler(OnTrialTimerElapsed);
 
-            fInOnLoad = false;
+            fIsInConstructor = false;
         }
 
         private void OnLoad(object sender, EventArgs e)
@@ -255,7 +255,7 @@ namespace DPSApp2
                         // First time! Initialize the trial!
                         BetaTrialMgr.StartTrialTimer();
                     }
-                    else if (!fInOnLoad) // Prevent message on startup
+                    else if (!fIsInConstructor) // Prevent message on startup
                     {
                         DpsMessages.ShowInfoMsg(Properties.Resources.NotActivated);
                         return; // bail
