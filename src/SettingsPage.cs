@@ -135,9 +135,9 @@ namespace DPSApp2
         private void fSkinCombo_Click(object sender, EventArgs e)
         {
             fSkinCombo.Clear();
-            foreach (string tstr in SkinManager.Instance.Skins())
+            foreach (string skinName in SkinManager.Instance.Skins())
             {
-                fSkinCombo.AddMenuItem(tstr, null);
+                fSkinCombo.AddMenuItem(skinName, null);
             }
             string selected = Properties.Settings.Default.SkinName;
             if (selected.Length > 0)
@@ -499,10 +499,10 @@ namespace DPSApp2
                     }
                     break;
                 case 1:
-                    int[] builInIDs = Properties.Settings.Default.BuiltinProfileIds;
-                    if (!Enumerable.Contains(builInIDs, profileID))
+                    int[] builtinIDs = Properties.Settings.Default.BuiltinProfileIds;
+                    if (!Enumerable.Contains(builtinIDs, profileID))
                     {
-                        List<int> profileIDs = Enumerable.ToList(builInIDs);
+                        List<int> profileIDs = Enumerable.ToList(builtinIDs);
                         profileIDs.Add(profileID);
                         Properties.Settings.Default.BuiltinProfileIds = profileIDs.ToArray();
 
@@ -826,11 +826,11 @@ namespace DPSApp2
         /// </summary>
         private void OnSysAudioSettings(object sender, EventArgs e)
         {
-            Process pp = new Process();
-            pp.StartInfo.FileName = Environment.GetEnvironmentVariable("windir") + @"\system32\control.exe";
-            pp.StartInfo.Arguments = "/name Microsoft.Sound";
-            pp.Start();
-            pp.Dispose();
+            Process process = new Process();
+            process.StartInfo.FileName = Environment.GetEnvironmentVariable("windir") + @"\system32\control.exe";
+            process.StartInfo.Arguments = "/name Microsoft.Sound";
+            process.Start();
+            process.Dispose();
         }
 
 				protected override void Dispose(bool disposing)
