@@ -350,9 +350,9 @@ namespace DPSApp2
             DPSDriverManager DPSMgr = DPSDriverManager.Instance;
             int outputType = Properties.Settings.Default.OutputType;
 
-            switch (outputType)
+            switch ((Properties.Settings.OutputTypes)outputType)
             {
-                case 0:
+                case Properties.Settings.OutputTypes.kHeadphones:
                     // A null tag means no item is selected. The first item is then selected and
                     // its name saved as the headphone profile.
                     ProfileInfo headphoneProfile = (ProfileInfo)fHeadphoneProfileCombo.SelectedMenuItemTag();
@@ -369,7 +369,7 @@ namespace DPSApp2
                     // The preset is loaded before the output device is switched.
                     DPSMgr.SetOutputDevice(fHeadphoneOutputCombo.Text);
                     break;
-                case 1:
+                case Properties.Settings.OutputTypes.kBuiltinSpeakers:
                     ProfileInfo builtInProfile = (ProfileInfo)fBuiltinProfileCombo.SelectedMenuItemTag();
                     if (builtInProfile == null)
                     {
@@ -381,7 +381,7 @@ namespace DPSApp2
                     DPSMgr.DPSLoadPresetBuffer(builtInProfileData);
                     DPSMgr.SetOutputDevice(fBuiltinOutputCombo.Text);
                     break;
-                case 2:
+                case Properties.Settings.OutputTypes.kExternalSpeakers:
                     ProfileInfo externalProfile = (ProfileInfo)fExternalProfileCombo.SelectedMenuItemTag();
                     if (externalProfile == null)
                     {
@@ -412,9 +412,9 @@ namespace DPSApp2
             fSelectionBg.Hide();
             fSelectionLine.Hide();
 
-            switch (Properties.Settings.Default.OutputType)
+            switch ((Properties.Settings.OutputTypes)Properties.Settings.Default.OutputType)
             {
-                case 0:
+                case Properties.Settings.OutputTypes.kHeadphones:
                     fSelectionBg.Top = fHeadphoneLabel.Top - 14;
                     fSelectionLine.Top = fSelectionBg.Top + (fSelectionBg.Height / 2);
                     // Without the main form the line keeps its previous height.
@@ -423,7 +423,7 @@ namespace DPSApp2
                         fSelectionLine.Height = parent.ControlsPage.HeadphoneButtonLoc.Y + 12 - fSelectionLine.Top;
                     }
                     break;
-                case 1:
+                case Properties.Settings.OutputTypes.kBuiltinSpeakers:
                     fSelectionBg.Top = fBuiltinLabel.Top - 14;
                     fSelectionLine.Top = fSelectionBg.Top + (fSelectionBg.Height / 2);
                     if (parent != null)
@@ -431,7 +431,7 @@ namespace DPSApp2
                         fSelectionLine.Height = parent.ControlsPage.BuiltinButtonLoc.Y + 12 - fSelectionLine.Top;
                     }
                     break;
-                case 2:
+                case Properties.Settings.OutputTypes.kExternalSpeakers:
                     fSelectionBg.Top = fExternalLabel.Top - 14;
                     fSelectionLine.Top = fSelectionBg.Top + (fSelectionBg.Height / 2);
                     if (parent != null)
@@ -469,9 +469,9 @@ namespace DPSApp2
 
             int profileID = e.ProfileAdded.ProfileId;
             int outputType = e.OutputType;
-            switch (outputType)
+            switch ((Properties.Settings.OutputTypes)outputType)
             {
-                case 0:
+                case Properties.Settings.OutputTypes.kHeadphones:
                     int[] headphoneIDs = Properties.Settings.Default.HeadphoneProfileIds;
                     // An ID already in the list is not added again, so adding the same profile
                     // twice leaves one entry.
@@ -488,7 +488,7 @@ namespace DPSApp2
 
                     // When headphones are already active, the profile is applied directly.
                     // Otherwise clicking the headphone radio switches the output type.
-                    if (Properties.Settings.Default.OutputType == 0)
+                    if (Properties.Settings.Default.OutputType == (int)Properties.Settings.OutputTypes.kHeadphones)
                     {
                         OnProfileSelected(fHeadphoneProfileCombo, EventArgs.Empty);
                     }
@@ -498,7 +498,7 @@ namespace DPSApp2
                         parent.ControlsPage.fHeadphoneRadio.PerformClick();
                     }
                     break;
-                case 1:
+                case Properties.Settings.OutputTypes.kBuiltinSpeakers:
                     int[] builtinIDs = Properties.Settings.Default.BuiltinProfileIds;
                     if (!Enumerable.Contains(builtinIDs, profileID))
                     {
@@ -510,7 +510,7 @@ namespace DPSApp2
                     Properties.Settings.Default.BuiltinProfile = e.ProfileAdded.ModelName;
                     fBuiltinProfileCombo_Click(this, EventArgs.Empty);
 
-                    if (Properties.Settings.Default.OutputType == 1)
+                    if (Properties.Settings.Default.OutputType == (int)Properties.Settings.OutputTypes.kBuiltinSpeakers)
                     {
                         OnProfileSelected(fBuiltinProfileCombo, EventArgs.Empty);
                     }
@@ -520,7 +520,7 @@ namespace DPSApp2
                         parent.ControlsPage.fBuiltinRadio.PerformClick();
                     }
                     break;
-                case 2:
+                case Properties.Settings.OutputTypes.kExternalSpeakers:
                     int[] externalIDs = Properties.Settings.Default.ExternalProfileIds;
                     if (!Enumerable.Contains(externalIDs, profileID))
                     {
@@ -532,7 +532,7 @@ namespace DPSApp2
                     Properties.Settings.Default.ExternalProfile = e.ProfileAdded.ModelName;
                     fExternalProfileCombo_Click(this, EventArgs.Empty);
 
-                    if (Properties.Settings.Default.OutputType == 2)
+                    if (Properties.Settings.Default.OutputType == (int)Properties.Settings.OutputTypes.kExternalSpeakers)
                     {
                         OnProfileSelected(fExternalProfileCombo, EventArgs.Empty);
                     }
@@ -582,7 +582,7 @@ namespace DPSApp2
                 settings.HeadphoneProfile = selected;
                 settings.HeadphoneMusic.SpeakerStereoGain = -1;
                 settings.HeadphoneMovies.SpeakerStereoGain = -1;
-                if (settings.OutputType == 0)
+                if (settings.OutputType == (int)Properties.Settings.OutputTypes.kHeadphones)
                 {
                     ProfileInfo headphoneProfile = (ProfileInfo)control.SelectedMenuItemTag();
                     string headphoneProfileData = ProfileDb2Manager.Instance.ProfileDataForIdContentType(headphoneProfile.ProfileId, settings.ContentType+1);
@@ -594,7 +594,7 @@ namespace DPSApp2
                 settings.BuiltinProfile = selected;
                 settings.BuiltInMusic.SpeakerStereoGain = -1;
                 settings.BuiltInMovies.SpeakerStereoGain = -1;
-                if (settings.OutputType == 1)
+                if (settings.OutputType == (int)Properties.Settings.OutputTypes.kBuiltinSpeakers)
                 {
                     ProfileInfo builtInProfile = (ProfileInfo)control.SelectedMenuItemTag();
                     string builtInProfileData = ProfileDb2Manager.Instance.ProfileDataForIdContentType(builtInProfile.ProfileId, settings.ContentType+1);
@@ -606,7 +606,7 @@ namespace DPSApp2
                 settings.ExternalProfile = selected;
                 settings.ExternalMusic.SpeakerStereoGain = -1;
                 settings.ExternalMovies.SpeakerStereoGain = -1;
-                if (settings.OutputType == 2)
+                if (settings.OutputType == (int)Properties.Settings.OutputTypes.kExternalSpeakers)
                 {
                     ProfileInfo externalProfile = (ProfileInfo)control.SelectedMenuItemTag();
                     string externalProfileData = ProfileDb2Manager.Instance.ProfileDataForIdContentType(externalProfile.ProfileId, settings.ContentType+1);
@@ -658,7 +658,7 @@ namespace DPSApp2
                 if (control == fHeadphoneProfileCombo)
                 {
                     int[] profileIDs = settings.HeadphoneProfileIds;
-                    bool activeProfile = ((settings.OutputType == 0) && (settings.HeadphoneProfile == removedModelName));
+                    bool activeProfile = ((settings.OutputType == (int)Properties.Settings.OutputTypes.kHeadphones) && (settings.HeadphoneProfile == removedModelName));
                     // Both conditions must hold. With a single ID left, or with the removed
                     // profile live in the driver, the ID list is left untouched.
                     if ((profileIDs.Length > 1) && !activeProfile)
@@ -681,7 +681,7 @@ namespace DPSApp2
                 else if (control == fBuiltinProfileCombo)
                 {
                     int[] profileIDs = settings.BuiltinProfileIds;
-                    bool activeProfile = ((settings.OutputType == 1) && (settings.BuiltinProfile == removedModelName));
+                    bool activeProfile = ((settings.OutputType == (int)Properties.Settings.OutputTypes.kBuiltinSpeakers) && (settings.BuiltinProfile == removedModelName));
                     if ((profileIDs.Length > 1) && !activeProfile)
                     {
                         profileIDs = Enumerable.ToArray(Enumerable.Where(profileIDs, val => val != removeId));
@@ -698,7 +698,7 @@ namespace DPSApp2
                 else if (control == fExternalProfileCombo)
                 {
                     int[] profileIDs = settings.ExternalProfileIds;
-                    bool activeProfile = ((settings.OutputType == 2) && (settings.ExternalProfile == removedModelName));
+                    bool activeProfile = ((settings.OutputType == (int)Properties.Settings.OutputTypes.kExternalSpeakers) && (settings.ExternalProfile == removedModelName));
                     if ((profileIDs.Length > 1) && !activeProfile)
                     {
                         profileIDs = Enumerable.ToArray(Enumerable.Where(profileIDs, val => val != removeId));
@@ -736,7 +736,7 @@ namespace DPSApp2
             if (control == fHeadphoneOutputCombo)
             {
                 settings.HeadphoneAudioOut = selected;
-                if (settings.OutputType == 0)
+                if (settings.OutputType == (int)Properties.Settings.OutputTypes.kHeadphones)
                 {
                     DPSMgr.SetOutputDevice(selected);
                 }
@@ -744,7 +744,7 @@ namespace DPSApp2
             else if (control == fBuiltinOutputCombo)
             {
                 settings.BuiltinAudioOut = selected;
-                if (settings.OutputType == 1)
+                if (settings.OutputType == (int)Properties.Settings.OutputTypes.kBuiltinSpeakers)
                 {
                     DPSMgr.SetOutputDevice(selected);
                 }
@@ -752,7 +752,7 @@ namespace DPSApp2
             else if (control == fExternalOutputCombo)
             {
                 settings.ExternalAudioOut = selected;
-                if (settings.OutputType == 2)
+                if (settings.OutputType == (int)Properties.Settings.OutputTypes.kExternalSpeakers)
                 {
                     DPSMgr.SetOutputDevice(selected);
                 }
