@@ -475,9 +475,9 @@ namespace DPSApp2
                     int[] headphoneIDs = Properties.Settings.Default.HeadphoneProfileIds;
                     // An ID already in the list is not added again, so adding the same profile
                     // twice leaves one entry.
-                    if (!Enumerable.Contains(headphoneIDs, profileID))
+                    if (!headphoneIDs.Contains(profileID))
                     {
-                        List<int> profileIDs = Enumerable.ToList(headphoneIDs);
+                        List<int> profileIDs = headphoneIDs.ToList();
                         profileIDs.Add(profileID);
                         Properties.Settings.Default.HeadphoneProfileIds = profileIDs.ToArray();
 
@@ -500,9 +500,9 @@ namespace DPSApp2
                     break;
                 case Properties.Settings.OutputTypes.kBuiltinSpeakers:
                     int[] builtinIDs = Properties.Settings.Default.BuiltinProfileIds;
-                    if (!Enumerable.Contains(builtinIDs, profileID))
+                    if (!builtinIDs.Contains(profileID))
                     {
-                        List<int> profileIDs = Enumerable.ToList(builtinIDs);
+                        List<int> profileIDs = builtinIDs.ToList();
                         profileIDs.Add(profileID);
                         Properties.Settings.Default.BuiltinProfileIds = profileIDs.ToArray();
 
@@ -522,9 +522,9 @@ namespace DPSApp2
                     break;
                 case Properties.Settings.OutputTypes.kExternalSpeakers:
                     int[] externalIDs = Properties.Settings.Default.ExternalProfileIds;
-                    if (!Enumerable.Contains(externalIDs, profileID))
+                    if (!externalIDs.Contains(profileID))
                     {
-                        List<int> profileIDs = Enumerable.ToList(externalIDs);
+                        List<int> profileIDs = externalIDs.ToList();
                         profileIDs.Add(profileID);
                         Properties.Settings.Default.ExternalProfileIds = profileIDs.ToArray();
 
@@ -665,7 +665,7 @@ namespace DPSApp2
                     {
                         // Every occurrence of the ID is filtered out, so duplicates go together.
                         // For example, {3, 7, 3} minus 3 gives {7}.
-                        profileIDs = Enumerable.ToArray(Enumerable.Where(profileIDs, val => val != removeId));
+                        profileIDs = profileIDs.Where(val => val != removeId).ToArray();
                         settings.HeadphoneProfileIds = profileIDs;
 
                         // if the current profile was selected make the 1st profile in the list current
@@ -684,7 +684,7 @@ namespace DPSApp2
                     bool activeProfile = ((settings.OutputType == (int)Properties.Settings.OutputTypes.kBuiltinSpeakers) && (settings.BuiltinProfile == removedModelName));
                     if ((profileIDs.Length > 1) && !activeProfile)
                     {
-                        profileIDs = Enumerable.ToArray(Enumerable.Where(profileIDs, val => val != removeId));
+                        profileIDs = profileIDs.Where(val => val != removeId).ToArray();
                         settings.BuiltinProfileIds = profileIDs;
                         // if the current profile was selected make the 1st profile in the list current
                         if (settings.BuiltinProfile == removedModelName)
@@ -701,7 +701,7 @@ namespace DPSApp2
                     bool activeProfile = ((settings.OutputType == (int)Properties.Settings.OutputTypes.kExternalSpeakers) && (settings.ExternalProfile == removedModelName));
                     if ((profileIDs.Length > 1) && !activeProfile)
                     {
-                        profileIDs = Enumerable.ToArray(Enumerable.Where(profileIDs, val => val != removeId));
+                        profileIDs = profileIDs.Where(val => val != removeId).ToArray();
                         settings.ExternalProfileIds = profileIDs;
 
                         // if the current profile was selected make the 1st profile in the list current
