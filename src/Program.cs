@@ -67,10 +67,10 @@ namespace DPSApp2
             DPSDriverManager.Instance.Create();
 
             // Configure the drivers here to make sure the driver is always enabled.
-            var outputTypeWork = Properties.Settings.Default.OutputType == (int)Properties.Settings.OutputTypes.kOutputTypeHeadphones
+            var outputType = Properties.Settings.Default.OutputType == (int)Properties.Settings.OutputTypes.kOutputTypeHeadphones
                 ? Properties.Settings.OutputTypes.kOutputTypeHeadphones
                 : Properties.Settings.OutputTypes.kOutputTypeNotHeadphones;
-            var outputTypeIsHeadphone = (outputTypeWork == Properties.Settings.OutputTypes.kOutputTypeHeadphones);
+            var outputTypeIsHeadphone = (outputType == Properties.Settings.OutputTypes.kOutputTypeHeadphones);
 
             // Volume is adjusted at startup only for non-headphone output and only when the
             // setting is on.
@@ -108,17 +108,17 @@ namespace DPSApp2
             }
 
             // Check the command line
-            UrlCommands myUrl = new UrlCommands();
+            UrlCommands urlCommands = new UrlCommands();
             UrlCommands.CustomUrlCommand customCmdId = UrlCommands.CustomUrlCommand.kUrlCmdNone;
             string authToken = "";
             // Only the first argument is parsed, and the auth token is extracted only for the auth
             // command.
             if (args.Count() > 0)
             {
-                customCmdId = myUrl.GetCmdIdFromString(args[0]);
+                customCmdId = urlCommands.GetCmdIdFromString(args[0]);
                 if (UrlCommands.CustomUrlCommand.kUrlCmdAuth == customCmdId)
                 {
-                    authToken = myUrl.GetAuthTokenFromString(args[0]);
+                    authToken = urlCommands.GetAuthTokenFromString(args[0]);
                 }
             }
 
@@ -154,10 +154,10 @@ namespace DPSApp2
                 }
                 BetaTrialMgr.SaveInstallDate();
 
-                var me = new MainForm { fUrlCmd = customCmdId, fAuthToken = authToken };
+                var mainForm = new MainForm { fUrlCmd = customCmdId, fAuthToken = authToken };
                 if (args.Count() > 0 && args[0].Contains("stage"))
-                    me.IsStaging = true;
-                Application.Run(me);
+                    mainForm.IsStaging = true;
+                Application.Run(mainForm);
                 // Drivers are restored only after the message loop ends, and before the mutex is
                 // released.
                 DPSDriverManager.Instance.RestoreDrivers();
