@@ -82,9 +82,9 @@ namespace DPSApp2
             else
                 outputType = fOutputTypeDropDown.SelectedMenuItemIndex();
 
-            List<Manufacturer> x = ProfileDb2Manager.Instance.ManufacturersForOutputType(outputType);
+            List<Manufacturer> manufacturers = ProfileDb2Manager.Instance.ManufacturersForOutputType(outputType);
             fMakeDropDown.Clear();
-            foreach (Manufacturer maker in x)
+            foreach (Manufacturer maker in manufacturers)
             {
                 fMakeDropDown.AddMenuItem(maker.ManufacturerName, maker.ManufacturerId);
             }
@@ -104,9 +104,9 @@ namespace DPSApp2
             else
                 outputType = fOutputTypeDropDown.SelectedMenuItemIndex();
             int mfrId = (int)fMakeDropDown.SelectedMenuItemTag();
-            List<ProfileInfo> y = ProfileDb2Manager.Instance.ModelsForOutputAndMfr(outputType, mfrId);
+            List<ProfileInfo> models = ProfileDb2Manager.Instance.ModelsForOutputAndMfr(outputType, mfrId);
             fModelDropDown.Clear();
-            foreach (ProfileInfo model in y)
+            foreach (ProfileInfo model in models)
             {
                 fModelDropDown.AddMenuItem(model.ModelName, model);
             }
