@@ -70,8 +70,6 @@ namespace DPSApp2
                     new SolidBrush( SkinManager.Instance.SkinFonts.ButtonFontPressedColor ) : 
                     new SolidBrush( SkinManager.Instance.SkinFonts.ButtonFontColor );
 
-                Rectangle textRect = this.DisplayRectangle;
-
                 StringFormat strFormat = new StringFormat();
                 strFormat.Alignment = StringAlignment.Center;
                 strFormat.LineAlignment = StringAlignment.Center;

@@ -63,8 +63,6 @@ namespace DPSApp2
             strFormat.Alignment = StringAlignment.Far;
             strFormat.LineAlignment = StringAlignment.Center;
 
-            SizeF stringSize = e.Graphics.MeasureString( this.Text, this.Font, 200, strFormat);
-            
             e.Graphics.DrawString( this.Text, this.Font, fTextBrush, textRect, strFormat );
             strFormat.Dispose();
         }

@@ -235,8 +235,7 @@ namespace DPSApp2
 
         public int DPSLoadStereoWidenProfile(string fname)
         {
-            int ret = DPSDriverLib_DPSLoadStereoWidenProfile(fname);
-            return ret;
+            return DPSDriverLib_DPSLoadStereoWidenProfile(fname);
         }
 
         public bool DPSGetStereoWidenEnabled()
@@ -244,11 +243,11 @@ namespace DPSApp2
             bool retVal = false;
             if (Properties.Settings.Default.OutputType == (int)Properties.Settings.OutputTypes.kOutputTypeHeadphones)
             {
-                retVal = (1 == DPSGetHeadphonesEnabled()) ? true : false;
+                retVal = (1 == DPSGetHeadphonesEnabled());
             }
             else
             {
-                retVal = (1 == DPSDriverLib_DPSGetStereoWidenEnabled()) ? true : false; ;
+                retVal = (1 == DPSDriverLib_DPSGetStereoWidenEnabled());
             }
             return retVal;
         }

@@ -139,8 +139,7 @@ namespace DPSApp2
                     break;
             }
 
-            string msg = String.Format(Properties.Resources.ProfileAddedInfo, profile.ModelName, outputTypeStr);
-            fInfoText.Text = msg;
+            fInfoText.Text = String.Format(Properties.Resources.ProfileAddedInfo, profile.ModelName, outputTypeStr);
         }
 
 

@@ -67,7 +67,7 @@ namespace DPSApp2.Custom_Controls
         float x = (fBarWidth + fBarSpace) * i + fBarSpace * 2;
         // Values are treated as power. For 0.01: 10 * log10 = -20 dB, and (-20 + 100) / 100 gives
         // a bar of 0.8 * Height. Zero (silence, or switched off) is -infinity dB: no bar.
-        float y = Math.Max(0, ((10 * (float)Math.Log10(rtaVals[i])) - fDbsMin) / (fDbsMax - fDbsMin) * (float)Height);
+        float y = Math.Max(0, ((10 * (float)Math.Log10(rtaVals[i])) - fDbsMin) / (fDbsMax - fDbsMin) * Height);
         e.Graphics.FillRectangle(fFillBrush, x, Height - y, fBarWidth, y);
       }
     }
