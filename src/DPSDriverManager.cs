@@ -148,7 +148,7 @@ namespace DPSApp2
         private IntPtr fDpsDriverInterface;
 
         /// <summary>
-        /// Singelton class to implement DPS functionalitiy based on the DPS library
+        /// Singleton class to implement DPS functionality based on the DPS library
         /// </summary>
         #region Singleton code
 
