@@ -392,8 +392,7 @@ namespace DPSApp2.Custom_Controls
       base.OnCreateControl();
 
       // A new font is built so each label keeps its own size.
-      Font f = new Font(SkinManager.Instance.SkinFonts.LabelFont.FontFamily, this.Font.Size);
-      this.Font = f;
+      this.Font = new Font(SkinManager.Instance.SkinFonts.LabelFont.FontFamily, this.Font.Size);
       this.BackColor = Color.Transparent;    
       this.ForeColor = SkinManager.Instance.SkinFonts.LabelFontColor;
     }
